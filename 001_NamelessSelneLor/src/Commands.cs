@@ -97,8 +97,10 @@ namespace Nameless.SelneLor
         {
             Editor ed = Core.Application.DocumentManager.MdiActiveDocument.Editor;
 
-            ptLimInf = new Point3d(-680.574, -33.8983, 0);
-            ptLimSup = new Point3d(4680.57, 4033.9, 0);
+            // The model area the viewport shows: its view height, and a width in the viewport's proportions.
+            double viewWidth = viewport.ViewHeight * viewport.Width / viewport.Height;
+            ptLimInf = new Point3d(viewport.ViewCenter.X - viewWidth / 2, viewport.ViewCenter.Y - viewport.ViewHeight / 2, 0);
+            ptLimSup = new Point3d(viewport.ViewCenter.X + viewWidth / 2, viewport.ViewCenter.Y + viewport.ViewHeight / 2, 0);
             ed.WriteMessage("\nLimite Inferior y Limite Superior (X):{0:N3}\t{1:N3}", Math.Round(ptLimInf.X, 3), Math.Round(ptLimSup.X, 3));
             ed.WriteMessage("\nLimite Inferior y Limite Superior (Y):{0:N3}\t{1:N3}", Math.Round(ptLimInf.Y, 3), Math.Round(ptLimSup.Y, 3));
         }

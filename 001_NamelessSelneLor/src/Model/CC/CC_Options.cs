@@ -34,7 +34,7 @@ namespace Nameless.SelneLor.Model.CC
         public List<CC_Row> ProcessPolyline()
         {
             var rows = new List<CC_Row>();
-            var indicesInOrder = Transactions.DrawerTransactions.GetPolylineVerticesInOrder(Pl, PtEstIndex, NextDirection);
+            var indicesInOrder = Control.Transactions.DrawerTransactions.GetPolylineVerticesInOrder(Pl, PtEstIndex, NextDirection);
 
             var ptItself = Pl.GetPoint2dAt(indicesInOrder[0]);
             var ptBefore = Pl.GetPoint2dAt(indicesInOrder[0]);
