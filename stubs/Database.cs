@@ -99,8 +99,5 @@ namespace Autodesk.AutoCAD.DatabaseServices
                 }
             }
         }
-
-        internal Func<string[], BlockTableRecord, bool> CivilReader;
-        bool ReadCivil(string[] w, BlockTableRecord btr) => CivilReader != null && CivilReader(w, btr);
     }
 }

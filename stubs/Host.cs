@@ -26,6 +26,13 @@ namespace Autodesk.AutoCAD.Host
             return 0;
         }
 
+        /// <summary>The method's command names; none for a method whose signature can't be loaded here.</summary>
+        static IEnumerable<string> CommandNames(MethodInfo m)
+        {
+            try { return m.GetCustomAttributes<CommandMethodAttribute>().Select(a => a.GlobalName).ToList(); }
+            catch (FileNotFoundException) { return Enumerable.Empty<string>(); }
+        }
+
         /// <summary>Opens the drawing (a new one when null), lists it, then runs commands until the input ends.</summary>
         public static void Run(Assembly plugin, string drawing)
         {
@@ -34,8 +41,11 @@ namespace Autodesk.AutoCAD.Host
             Console.WriteLine($"Drawing: {doc.Name} ({(db.TileMode ? "model" : "paper")} space)");
             foreach (var e in db.Entities) Console.WriteLine($"[{e.Handle.Value}] {e.Describe()}");
 
-            var commands = plugin.GetTypes().SelectMany(t => t.GetMethods())
-                .SelectMany(m => m.GetCustomAttributes<CommandMethodAttribute>().Select(a => (a.GlobalName, m)))
+            Type[] types;
+            try { types = plugin.GetTypes(); }
+            catch (ReflectionTypeLoadException ex) { types = ex.Types.Where(t => t != null).ToArray(); } // e.g. WPF windows under Mono
+            var commands = types.SelectMany(t => t.GetMethods())
+                .SelectMany(m => CommandNames(m).Select(name => (GlobalName: name, m)))
                 .ToDictionary(c => c.GlobalName.ToUpperInvariant(), c => c.m);
             var instances = new Dictionary<Type, object>();
 

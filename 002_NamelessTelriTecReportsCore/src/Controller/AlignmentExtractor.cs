@@ -12,6 +12,13 @@ namespace Nameless.TelriTec.Reports.Core.Controller
         {
             var rtn = new Dictionary<AlignmentCriteria, object>();
 
+            AddData(rtn, AlignmentCriteria.StartStation, ent.StartingStation);
+            AddData(rtn, AlignmentCriteria.EndStation, ent.EndingStation);
+            AddData(rtn, AlignmentCriteria.Length, ent.Length);
+            AddData(rtn, AlignmentCriteria.Direction, ent.Direction);
+            AddData(rtn, AlignmentCriteria.StartPoint, ent.StartPoint);
+            AddData(rtn, AlignmentCriteria.EndPoint, ent.EndPoint);
+
             return rtn;
         }
 

@@ -51,7 +51,7 @@ namespace Nameless.TelriTec.Reports.Core.Model
         {
             return new SlopeElementRow()
             {
-                C = ($"{(isEndOfCurve ? 'P' : 'F')}C{cIndex}"),
+                C = ($"{(isEndOfCurve ? 'F' : 'P')}C{cIndex}"),
                 DistanceTotal = distance,
                 Elevation = elevation,
             };

@@ -112,6 +112,22 @@ namespace Nameless.TelriTec.Reports.Core.Runtime
                         entNamesList.Add(new EntityNameItem() { Entity = currObj as CivilEntities.Alignment, Name = (currObj as CivilEntities.Alignment).Name });
                 }
 
+                // Corridors, each alignment's sample-line groups, and per group its material lists
+                // and the mass-haul views drawn from it.
+                var corridors = Civil3DCmds.GetCivilDocument(doc.Database).CorridorCollection.Cast<ObjectId>()
+                    .Select(id => id.GetObject(OpenMode.ForRead) as CivilEntities.Corridor)
+                    .Select(c => new EntityNameItem() { Entity = c, Name = c.Name }).ToList();
+                var groups = entNamesList.SelectMany(a => (a.Entity as CivilEntities.Alignment).GetSampleLineGroupIds().Cast<ObjectId>())
+                    .Select(id => id.GetObject(OpenMode.ForRead) as CivilEntities.SampleLineGroup)
+                    .Select(g => new EntityNameItem() { Entity = g, Name = g.Name }).ToList();
+                var materials = groups.ToDictionary(g => g.Entity.Id, g => (g.Entity as CivilEntities.SampleLineGroup).MaterialLists.Select(l => l.Name).ToArray());
+                var massHauls = btr.Cast<ObjectId>().Select(id => id.GetObject(OpenMode.ForRead)).OfType<CivilEntities.MassHaulView>()
+                    .GroupBy(v => v.SampleLineGroupId)
+                    .ToDictionary(v => v.Key, v => v.Select(x => new EntityNameItem() { Entity = x, Name = x.Name }).ToArray());
+
+                EarthCubicationRowView vw = new EarthCubicationRowView(corridors, entNamesList.OrderBy(x => x.Name), groups, materials, massHauls);
+                vw.ShowDialog();
+
                 return null;
             });
         }
@@ -207,7 +223,7 @@ namespace Nameless.TelriTec.Reports.Core.Runtime
                         }
                         else
                         {
-                            jObj.Add(GetProperties(null as JObject, property, depth++));
+                            jObj.Add(property.Name, GetProperties(null as JObject, value, depth + 1));
                         }
                     }
                     catch (Exception ex)

@@ -18,6 +18,7 @@ namespace Nameless.TelriTec.Reports.Core.View.Windows
     public CLTablePickerWindow(string reportTitle)
     {
       InitializeComponent();
+      tableHeaders.ReportTitle = reportTitle;
     }
 
     private void Button_Click(object sender, RoutedEventArgs e)
