@@ -137,6 +137,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
             string.Join(" ", vertices.Select(v => $"{F(v.pt.X)},{F(v.pt.Y)}" + (v.bulge != 0 ? $",{F(v.bulge)}" : "")));
     }
 
+    /// <summary>Named by 003's usings; no member is called.</summary>
+    public class Polyline2d : Curve { }
+
     public class Viewport : Entity
     {
         public Point3d CenterPoint { get; set; }

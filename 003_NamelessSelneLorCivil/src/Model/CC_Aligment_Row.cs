@@ -1,6 +1,5 @@
 using Autodesk.AutoCAD.DatabaseServices;
 using Nameless.SelneLor.Control;
-using Nameless.SelneLor.Math;
 using Nameless.SelneLor.Model;
 using Autodesk.Civil.DatabaseServices;
 using System;
@@ -46,7 +45,7 @@ namespace Nameless.SelneLor.Civil.Model
             EndStationStation = StationType.PST;
         }
 
-        private void ExtractFromLineSegment(Point2d p0, Point2d pn)
+        internal void ExtractFromLineSegment(Point2d p0, Point2d pn)
         {
             LineSegment2d ln = new LineSegment2d(p0, pn);
             // Direction angle in radians from p0 toward pn. Both bearing and azimuth are kept so

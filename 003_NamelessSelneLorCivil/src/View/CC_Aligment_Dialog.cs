@@ -10,7 +10,6 @@ using Autodesk.AutoCAD.Geometry;
 using Nameless.SelneLor.Civil.Model.Tables;
 using Nameless.SelneLor.Civil.Model;
 using Autodesk.AutoCAD.DatabaseServices;
-using Nameless.SelneLor.Civil.Model.CoordsTransformation;
 
 namespace Nameless.SelneLor.Civil.View
 {
