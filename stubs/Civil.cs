@@ -291,8 +291,8 @@ namespace Autodesk.Civil.ApplicationServices
 
         /// <summary>
         /// The host reads a Subassembly Composer package (.pkt); the stand-in makes a subassembly of
-        /// that name with the double parameters the package's placeholder lists (see stubs/README
-        /// in the part that ships it): a line "PARAMS n" gives 4·n parameters.
+        /// that name with the double parameters the package's placeholder names: a line "PARAMS n"
+        /// gives 4·n parameters.
         /// </summary>
         public ObjectId ImportSACSubassembly(string subassemblyName, string sourceFile, Point3d location)
         {

@@ -154,6 +154,13 @@ namespace Autodesk.AutoCAD.EditorInput
             }
         }
 
+        /// <summary>Any line is an answer; an empty one is an empty string.</summary>
+        public PromptResult GetString(string message)
+        {
+            var line = Ask(message);
+            return line == null ? new PromptResult { Status = PromptStatus.Cancel } : new PromptResult { Status = PromptStatus.OK, StringResult = line };
+        }
+
         public PromptEntityResult GetEntity(string message) => GetEntity(new PromptEntityOptions(message));
 
         public PromptEntityResult GetEntity(PromptEntityOptions options)
