@@ -41,7 +41,6 @@ namespace Autodesk.Civil.DatabaseServices
         public Point2d StartPoint { get; internal set; }
         public Point2d EndPoint { get; internal set; }
         public override double Length => StartPoint.GetDistanceTo(EndPoint);
-        public double Direction => StartPoint.GetVectorTo(EndPoint).Angle;
     }
 
     public abstract class AlignmentCurve : AlignmentEntity
@@ -59,7 +58,6 @@ namespace Autodesk.Civil.DatabaseServices
         public double Delta { get; internal set; }
         public bool Clockwise { get; internal set; }
         public override double Length => Radius * Delta;
-        public double ChordLength => 2 * Radius * Math.Sin(Delta / 2);
         /// <summary>Tangent length from each end to the PI.</summary>
         public double ExternalTangent => Radius * Math.Tan(Delta / 2);
         public double PIStation => StartStation + ExternalTangent;
@@ -73,8 +71,6 @@ namespace Autodesk.Civil.DatabaseServices
         public override double Length => length;
         internal void SetLength(double l) => length = l;
         public double A { get; internal set; }
-        public double RadiusIn { get; internal set; }
-        public double RadiusOut { get; internal set; }
     }
 
     public class AlignmentEntityCollection : IEnumerable<AlignmentEntity>
@@ -82,7 +78,6 @@ namespace Autodesk.Civil.DatabaseServices
         internal readonly List<AlignmentEntity> Items = new();
         public int Count => Items.Count;
         public AlignmentEntity GetEntityByOrder(int index) => Items[index];
-        public AlignmentEntity EntityAtId(int id) => Items.First(e => e.EntityId == id);
         public IEnumerator<AlignmentEntity> GetEnumerator() => Items.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
@@ -95,7 +90,6 @@ namespace Autodesk.Civil.DatabaseServices
         public double Length => Entities.Items.Sum(e => e.Length);
         internal readonly ObjectIdCollection SampleLineGroups = new();
         public ObjectIdCollection GetSampleLineGroupIds() => SampleLineGroups;
-        public ObjectIdCollection GetProfileIds() => new ObjectIdCollection();
 
         static Vector2d Unit(Point2d a, Point2d b) { var v = a.GetVectorTo(b); return new Vector2d(v.X / v.Length, v.Y / v.Length); }
         static Point2d Add(Point2d p, Vector2d v, double f) => new Point2d(p.X + v.X * f, p.Y + v.Y * f);
@@ -128,11 +122,11 @@ namespace Autodesk.Civil.DatabaseServices
                 double arcDelta = delta - 2 * ts, rot = side * arcDelta;
                 var cs = new Point2d(center.X + (sc.X - center.X) * Math.Cos(rot) - (sc.Y - center.Y) * Math.Sin(rot),
                                      center.Y + (sc.X - center.X) * Math.Sin(rot) + (sc.Y - center.Y) * Math.Cos(rot));
-                if (ls > 0) { var s = new AlignmentSpiral { StartPoint = tsPt, EndPoint = sc, A = Math.Sqrt(r * ls), RadiusIn = double.PositiveInfinity, RadiusOut = r }; s.SetLength(ls); Push(s); }
+                if (ls > 0) { var s = new AlignmentSpiral { StartPoint = tsPt, EndPoint = sc, A = Math.Sqrt(r * ls) }; s.SetLength(ls); Push(s); }
                 var ta = r * Math.Tan(arcDelta / 2);
                 var scDir = ls > 0 ? new Vector2d(Math.Cos(Math.Atan2(dIn.Y, dIn.X) + side * ts), Math.Sin(Math.Atan2(dIn.Y, dIn.X) + side * ts)) : dIn;
                 Push(new AlignmentArc { StartPoint = sc, EndPoint = cs, CenterPoint = center, Radius = r, Delta = arcDelta, Clockwise = side < 0, PIPoint = Add(sc, scDir, ta) });
-                if (ls > 0) { var s = new AlignmentSpiral { StartPoint = cs, EndPoint = stPt, A = Math.Sqrt(r * ls), RadiusIn = r, RadiusOut = double.PositiveInfinity }; s.SetLength(ls); Push(s); }
+                if (ls > 0) { var s = new AlignmentSpiral { StartPoint = cs, EndPoint = stPt, A = Math.Sqrt(r * ls) }; s.SetLength(ls); Push(s); }
                 cur = stPt;
             }
             Push(new AlignmentLine { StartPoint = cur, EndPoint = pis[pis.Count - 1] });
@@ -204,17 +198,6 @@ namespace Autodesk.Civil.DatabaseServices
                     s = pvi.Station + half; z = pvi.Elevation + gOut * half;
                 }
             }
-        }
-
-        public double ElevationAt(double station)
-        {
-            var e = Entities.First(x => station <= x.EndStation + 1e-9);
-            if (e is ProfileParabolaSymmetric p)
-            {
-                double x = station - p.StartStation;
-                return p.StartElevation + p.GradeIn * x + (p.GradeOut - p.GradeIn) * x * x / (2 * p.Length);
-            }
-            return e.StartElevation + (e.EndElevation - e.StartElevation) * (station - e.StartStation) / e.Length;
         }
     }
 
@@ -299,7 +282,7 @@ namespace Autodesk.Civil.ApplicationServices
             int n = System.IO.File.ReadAllLines(sourceFile).Select(l => l.Split(' ')).Where(w => w[0] == "PARAMS").Select(w => int.Parse(w[1])).First();
             var sub = new Subassembly { Name = subassemblyName };
             for (int i = 0; i < 4 * n; i++) sub.ParamsDouble.Add(new ParamDouble { Key = $"P{i}", DisplayOrder = i });
-            var ms = (BlockTableRecord)db.ModelSpaceIdPublic.GetObject(OpenMode.ForWrite);
+            var ms = (BlockTableRecord)db.ModelSpaceId.GetObject(OpenMode.ForWrite);
             return ms.AppendEntity(sub);
         }
     }
@@ -324,8 +307,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
 {
     public partial class Database
     {
-        public ObjectId ModelSpaceIdPublic => ModelSpaceId;
-
         static double Num(string s) => double.Parse(s, CultureInfo.InvariantCulture);
         Aec.DatabaseServices.Entity Named(string name) => Entities.OfType<Aec.DatabaseServices.Entity>().First(e => e.Name == name);
 

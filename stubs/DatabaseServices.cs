@@ -177,7 +177,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public List<Column> Columns { get; } = new();
         public List<CellRange> MergedRanges { get; } = new();
         public Point3d Position { get; set; }
-        public ObjectId TableStyle { get; set; }
 
         public void SetSize(int rows, int columns)
         {

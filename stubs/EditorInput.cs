@@ -23,7 +23,6 @@ namespace Autodesk.AutoCAD.EditorInput
     public class PromptOptions
     {
         public string Message { get; set; }
-        public bool AllowNone { get; set; }
         public KeywordCollection Keywords { get; } = new();
         public PromptOptions(string message) { Message = message; }
     }
@@ -72,7 +71,6 @@ namespace Autodesk.AutoCAD.EditorInput
     public class PromptEntityResult : PromptResult
     {
         public ObjectId ObjectId { get; internal set; }
-        public Point3d PickedPoint { get; internal set; }
     }
 
     public class EditorUserInteraction : IDisposable

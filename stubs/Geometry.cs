@@ -31,7 +31,6 @@ namespace Autodesk.AutoCAD.Geometry
         public Point3d(double x, double y, double z) { X = x; Y = y; Z = z; }
         public double DistanceTo(Point3d p) => Math.Sqrt((p.X - X) * (p.X - X) + (p.Y - Y) * (p.Y - Y) + (p.Z - Z) * (p.Z - Z));
         public bool IsEqualTo(Point3d p) => DistanceTo(p) <= Tolerance.Global.EqualPoint;
-        public Point2d Convert2d() => new Point2d(X, Y);
         public override string ToString() => $"({X},{Y},{Z})";
     }
 
@@ -89,7 +88,5 @@ namespace Autodesk.AutoCAD.Geometry
             double nx = -(end.Y - start.Y) / c, ny = (end.X - start.X) / c;
             Center = new Point2d(mx + nx * d, my + ny * d);
         }
-
-        public double Length => Radius * EndAngle;
     }
 }
