@@ -1,5 +1,4 @@
 using Nameless.SelneLor.Civil.View;
-using Nameless.SelneLor.View;
 using System.Collections.Generic;
 using Xunit;
 
@@ -50,14 +49,7 @@ namespace Tests
         [Fact]
         public void RtutmAndCcmexRunFrom001()
         {
-            HostSession.OnDialog<CC_Dialog>(d =>
-            {
-                d.Press("btn_selPolyline");
-                d.Press("btn_selEstPt");
-                d.Press("btn_selPV");
-                d.Press("btn_InsertarCuadro");
-                d.Press("btn_Close");
-            }, new List<string>());
+            SelneLorTests.PlayConstructionTable();
             var output = HostSession.Run(Plugin, "example003.txt", "RTUTM", "0,0", "100,50", "50", "XY", "CCMEX", "7", "1000,1000", "1000,1100", "0,0");
             Assert.Contains("\"X=100.00\"", output);
             Assert.Contains("  1 | 2 |  N 0°0'0.00''    | 100 | 2 | 1,100.00 | 1,000.00", output);

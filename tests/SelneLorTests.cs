@@ -19,8 +19,8 @@ namespace Tests
             Assert.Contains("\"N=50.00\"", output);
         }
 
-        [Fact]
-        public void CCMEXInsertsTheTable()
+        /// <summary>At the CCMEX dialog: polyline, EST, PV, insert, close; returns the messages shown.</summary>
+        internal static List<string> PlayConstructionTable()
         {
             var messages = new List<string>();
             HostSession.OnDialog<CC_Dialog>(d =>
@@ -31,6 +31,13 @@ namespace Tests
                 d.Press("btn_InsertarCuadro");
                 d.Press("btn_Close");
             }, messages);
+            return messages;
+        }
+
+        [Fact]
+        public void CCMEXInsertsTheTable()
+        {
+            var messages = PlayConstructionTable();
             var output = HostSession.Run(Plugin, "example001.txt", "CCMEX", "6", "1000,1000", "1100,1000", "0,0");
             Assert.Empty(messages);
             Assert.Contains("TABLE layer=0 at 0,0 9x7", output);
