@@ -56,12 +56,10 @@ namespace Autodesk.Civil.DatabaseServices
         public double Radius { get; internal set; }
         /// <summary>Included angle, radians.</summary>
         public double Delta { get; internal set; }
-        public bool Clockwise { get; internal set; }
         public override double Length => Radius * Delta;
         /// <summary>Tangent length from each end to the PI.</summary>
         public double ExternalTangent => Radius * Math.Tan(Delta / 2);
         public double PIStation => StartStation + ExternalTangent;
-        public Point2d PIPoint { get; internal set; }
     }
 
     public class AlignmentSpiral : AlignmentCurve
@@ -123,9 +121,7 @@ namespace Autodesk.Civil.DatabaseServices
                 var cs = new Point2d(center.X + (sc.X - center.X) * Math.Cos(rot) - (sc.Y - center.Y) * Math.Sin(rot),
                                      center.Y + (sc.X - center.X) * Math.Sin(rot) + (sc.Y - center.Y) * Math.Cos(rot));
                 if (ls > 0) { var s = new AlignmentSpiral { StartPoint = tsPt, EndPoint = sc, A = Math.Sqrt(r * ls) }; s.SetLength(ls); Push(s); }
-                var ta = r * Math.Tan(arcDelta / 2);
-                var scDir = ls > 0 ? new Vector2d(Math.Cos(Math.Atan2(dIn.Y, dIn.X) + side * ts), Math.Sin(Math.Atan2(dIn.Y, dIn.X) + side * ts)) : dIn;
-                Push(new AlignmentArc { StartPoint = sc, EndPoint = cs, CenterPoint = center, Radius = r, Delta = arcDelta, Clockwise = side < 0, PIPoint = Add(sc, scDir, ta) });
+                Push(new AlignmentArc { StartPoint = sc, EndPoint = cs, CenterPoint = center, Radius = r, Delta = arcDelta });
                 if (ls > 0) { var s = new AlignmentSpiral { StartPoint = cs, EndPoint = stPt, A = Math.Sqrt(r * ls) }; s.SetLength(ls); Push(s); }
                 cur = stPt;
             }
@@ -213,7 +209,6 @@ namespace Autodesk.Civil.DatabaseServices
         internal readonly List<QTOMaterial> Materials = new();
         public string Name { get; internal set; }
         public Guid Guid { get; } = Guid.NewGuid();
-        public int Count => Materials.Count;
         public IEnumerator<QTOMaterial> GetEnumerator() => Materials.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }

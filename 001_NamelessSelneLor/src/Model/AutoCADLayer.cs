@@ -9,13 +9,9 @@ namespace Nameless.SelneLor.Model
     /// </summary>
     public class AutoCADLayer
     {
-        public readonly string Name;
-        public readonly ObjectId Id;
-
         public AutoCADLayer(string name, short color)
         {
-            Name = name;
-            Id = new TransactionWrapper<object, ObjectId>((doc, tr, input) =>
+            new TransactionWrapper<object, ObjectId>((doc, tr, input) =>
             {
                 var db = doc.Database;
                 var lt = tr.GetObject(db.LayerTableId, OpenMode.ForRead) as LayerTable;

@@ -6,14 +6,14 @@ using System.Collections.Generic;
 namespace Nameless.SelneLor.Model
 {
     /// <summary>
-    /// A coordinate grid over the rectangle between two corners, picked in any order.
+    /// A coordinate grid over the rectangle between two corners, picked in any order. isPaperSpace
+    /// marks a grid drawn in a viewport, whose spacing is already in paper units.
     /// </summary>
     public class GridUTM
     {
         public readonly Point3d PtMin;
         public readonly Point3d PtMax;
         public readonly double Spacing;
-        public readonly bool IsPaperSpace;
 
         /// <summary>
         /// Labels read X= and Y= when true, E= and N= when false.
@@ -25,7 +25,6 @@ namespace Nameless.SelneLor.Model
             PtMin = new Point3d(System.Math.Min(ptA.X, ptB.X), System.Math.Min(ptA.Y, ptB.Y), 0);
             PtMax = new Point3d(System.Math.Max(ptA.X, ptB.X), System.Math.Max(ptA.Y, ptB.Y), 0);
             Spacing = spacing;
-            IsPaperSpace = isPaperSpace;
         }
 
         private string Label(bool isX, double value) =>
