@@ -256,11 +256,8 @@ namespace Autodesk.Civil.DatabaseServices
         public List<ParamDouble> ParamsDouble { get; } = new();
         public override string Describe() => $"{base.Describe()} " + string.Join(" ", ParamsDouble.OrderBy(p => p.DisplayOrder).Select(p => $"{p.Key}={F(p.Value)}"));
     }
-}
 
-namespace Autodesk.Civil.ApplicationServices
-{
-    public class SubassemblyCollection : IEnumerable<ObjectId>
+    public sealed class SubassemblyCollection : IEnumerable<ObjectId>
     {
         readonly Database db;
         internal SubassemblyCollection(Database db) { this.db = db; }
@@ -270,10 +267,12 @@ namespace Autodesk.Civil.ApplicationServices
         /// <summary>
         /// The host reads a Subassembly Composer package (.pkt); the stand-in makes a subassembly of
         /// that name with the double parameters the package's placeholder names: a line "PARAMS n"
-        /// gives 4·n parameters.
+        /// gives 4·n parameters. As the host, it refuses a name that a subassembly already has.
         /// </summary>
         public ObjectId ImportSACSubassembly(string subassemblyName, string sourceFile, Point3d location)
         {
+            if (db.Entities.OfType<Subassembly>().Any(s => s.Name == subassemblyName))
+                throw new ArgumentException($"A subassembly named \"{subassemblyName}\" already exists.", nameof(subassemblyName));
             int n = System.IO.File.ReadAllLines(sourceFile).Select(l => l.Split(' ')).Where(w => w[0] == "PARAMS").Select(w => int.Parse(w[1])).First();
             var sub = new Subassembly { Name = subassemblyName };
             for (int i = 0; i < 4 * n; i++) sub.ParamsDouble.Add(new ParamDouble { Key = $"P{i}", DisplayOrder = i });
@@ -281,7 +280,10 @@ namespace Autodesk.Civil.ApplicationServices
             return ms.AppendEntity(sub);
         }
     }
+}
 
+namespace Autodesk.Civil.ApplicationServices
+{
     public class CivilDocument
     {
         readonly Database db;

@@ -18,6 +18,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
     public partial class Database
     {
         internal readonly List<DBObject> Objects = new();
+        /// <summary>Objects opened for write in a committed transaction, since the host last cleared it.</summary>
+        internal readonly HashSet<DBObject> Changed = new();
         long nextHandle = 1;
         public TransactionManager TransactionManager { get; }
         public ObjectId BlockTableId { get; }

@@ -1,5 +1,6 @@
 // Stand-in for the host program (AutoCAD): Autodesk.AutoCAD.DatabaseServices, only the members the
-// plug-ins call. Objects live in memory; a transaction that aborts takes back the objects it added.
+// plug-ins call. Objects live in memory; a transaction that aborts takes back the objects it added,
+// one that commits marks those it opened for write as changed.
 using Autodesk.AutoCAD.Colors;
 using Autodesk.AutoCAD.Geometry;
 using System;
@@ -255,12 +256,19 @@ namespace Autodesk.AutoCAD.DatabaseServices
     {
         readonly Database db;
         readonly int firstObject;
+        readonly List<DBObject> written = new();
         bool done;
         internal Transaction(Database db) { this.db = db; firstObject = db.Objects.Count; }
-        public DBObject GetObject(ObjectId id, OpenMode mode) => id.IsNull ? throw new Runtime.Exception("eNullObjectId") : id.Target;
+        public DBObject GetObject(ObjectId id, OpenMode mode)
+        {
+            if (id.IsNull) throw new Runtime.Exception("eNullObjectId");
+            if (mode == OpenMode.ForWrite) written.Add(id.Target);
+            return id.Target;
+        }
         public DBObject GetObject(ObjectId id, OpenMode mode, bool openErased) => GetObject(id, mode);
         public void AddNewlyCreatedDBObject(DBObject obj, bool add) { }
-        public void Commit() { done = true; db.TransactionManager.Open.Remove(this); }
+        /// <summary>Keeps what was added, and marks what was opened for write as changed.</summary>
+        public void Commit() { done = true; db.TransactionManager.Open.Remove(this); db.Changed.UnionWith(written); }
         /// <summary>Takes back every object added since this transaction started.</summary>
         public void Abort()
         {

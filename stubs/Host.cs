@@ -1,6 +1,7 @@
 // Stand-in for the host program (AutoCAD): a short command line. mono acad.exe <plug-in.dll> [<drawing.txt>]
 // loads the drawing, prints each entity with its number, then reads command names from standard
-// input and runs the [CommandMethod] of that name; after each command it prints what it added.
+// input and runs the [CommandMethod] of that name; after each command it prints what it added (+)
+// and what it changed (~).
 using Autodesk.AutoCAD.ApplicationServices.Core;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Runtime;
@@ -63,6 +64,7 @@ namespace Autodesk.AutoCAD.Host
                     continue;
                 }
                 var before = new HashSet<Entity>(db.Entities);
+                db.Changed.Clear();
                 try
                 {
                     object target = null;
@@ -77,6 +79,7 @@ namespace Autodesk.AutoCAD.Host
                 }
                 Console.WriteLine();
                 foreach (var e in db.Entities.Where(e => !before.Contains(e))) Console.WriteLine($"+ [{e.Handle.Value}] {e.Describe()}");
+                foreach (var e in db.Entities.Where(e => before.Contains(e) && db.Changed.Contains(e))) Console.WriteLine($"~ [{e.Handle.Value}] {e.Describe()}");
             }
         }
     }

@@ -1,4 +1,5 @@
 using C3D_GALIBO_FENROVEL;
+using C3D_GALIBO_FENROVEL.Gauge.Interfaces;
 using C3D_GALIBO_FENROVEL.Gauge.Common;
 using C3D_GALIBO_FENROVEL.Gauge.Models;
 using C3D_GALIBO_FENROVEL.Gauge.Parameters;
@@ -16,7 +17,10 @@ namespace Tests
     {
         static readonly System.Reflection.Assembly Plugin = typeof(Commands).Assembly;
 
-        /// <summary>Runs GALIBO with the answers; the window is drawn to a bitmap, then closed.</summary>
+        /// <summary>
+        /// Runs GALIBO in one drawing once for each set of seven answers; each window is drawn to a
+        /// bitmap (the last one is returned), then closed.
+        /// </summary>
         static (string output, Bitmap picture) Galibo(params string[] answers)
         {
             Bitmap picture = null;
@@ -25,8 +29,9 @@ namespace Tests
                 picture = new Bitmap(f.ClientSize.Width, f.ClientSize.Height);
                 f.DrawToBitmap(picture, new Rectangle(Point.Empty, f.ClientSize));
                 f.Close();
-            }, new List<string>());
-            return (HostSession.Run(Plugin, null, new[] { "GALIBO" }.Concat(answers).ToArray()), picture);
+            }, new List<string>(), answers.Length / 7);
+            var lines = answers.Select((a, i) => i % 7 == 0 ? new[] { "GALIBO", a } : new[] { a }).SelectMany(l => l);
+            return (HostSession.Run(Plugin, null, lines.ToArray()), picture);
         }
 
         static double Parameter(string output, string name, int index) =>
@@ -38,24 +43,59 @@ namespace Tests
         public void GaliboSetsTheSubassembliesFromRadiusAndSpeedAndDrawsTheGraph()
         {
             var (iberian, picture) = Galibo("0", "1", "0", "0", "300", "0.10", "120");
-            Assert.Contains("SUBASSEMBLY layer=0 \"Contorno_9\"", iberian);
-            Assert.Contains("SUBASSEMBLY layer=0 \"Contorno_0\"", iberian);
+            Assert.Contains("SUBASSEMBLY layer=0 \"Galibo\"", iberian);
+            Assert.Contains("SUBASSEMBLY layer=0 \"Electrico\"", iberian);
             Assert.True(Pixels(picture, Color.Black) > 300);   // axes and reference contour
             Assert.True(Pixels(picture, Color.Red) > 50);      // envelope
             Assert.True(Pixels(picture, Color.Blue) > 20);
 
             // Outermost point of the envelope, left (inside) at the widest point: half-width 1.72
             // plus overthrow, lean and margins.
-            double x = Parameter(iberian, "Contorno_9", 4);
+            double x = Parameter(iberian, "Galibo", 4);
             Assert.InRange(x, 1.80, 2.10);
 
             var (tighter, _) = Galibo("0", "1", "0", "0", "150", "0.10", "120");
             var (faster, _) = Galibo("0", "1", "0", "0", "300", "0.10", "200");
-            Assert.True(Parameter(tighter, "Contorno_9", 4) > x);
-            Assert.True(Parameter(faster, "Contorno_9", 9 + 4) > Parameter(iberian, "Contorno_9", 9 + 4));
+            Assert.True(Parameter(tighter, "Galibo", 4) > x);
+            Assert.True(Parameter(faster, "Galibo", 9 + 4) > Parameter(iberian, "Galibo", 9 + 4));
 
             var (metric, _) = Galibo("1", "0", "0", "0", "100", "0.05", "60");
-            Assert.InRange(Parameter(metric, "Contorno_9", 4), 1.30, 1.70);
+            Assert.InRange(Parameter(metric, "Galibo", 4), 1.30, 1.70);
+        }
+
+        [Fact]
+        public void GaliboRunTwiceInOneDrawingChangesTheSubassembliesItAdded()
+        {
+            var (output, _) = Galibo("0", "0", "0", "0", "0", "0", "80", "0", "0", "0", "0", "300", "0.1", "100");
+            var runs = output.Split(new[] { "Command: GALIBO" }, System.StringSplitOptions.None);
+            string[] Printed(string run, string mark) => run.Split('\n').Where(l => l.StartsWith(mark)).Select(l => l.Split(new[] { "P0=" }, System.StringSplitOptions.None)[0]).ToArray();
+            Assert.Equal(Printed(runs[1], "+ "), Printed(runs[2], "~ ").Select(l => "+" + l.Substring(1)));
+            Assert.Equal(new[] { "Galibo", "Electrico" }, Printed(runs[1], "+ ").Select(l => l.Split('"')[1]));
+            Assert.Empty(Printed(runs[2], "+ "));
+
+            // Straight track: left and right alike, none inside the reference profile (GEB 3-04).
+            var reference = Commands.ReferenceShape("iberian", 0);
+            for (int i = 0; i < 9; i++)
+            {
+                Assert.Equal(Parameter(runs[1], "Galibo", i), Parameter(runs[1], "Galibo", 9 + i));
+                Assert.True(Parameter(runs[1], "Galibo", i) >= reference.LeftCoordinates[0, i]);
+            }
+            Assert.True(Parameter(runs[2], "Galibo", 4) > Parameter(runs[1], "Galibo", 4));
+        }
+
+        [Fact]
+        public void OverthrowIsLeastOnStraightTrackAndGrowsAsTheCurveTightens()
+        {
+            foreach (var (p, type, play) in new (IParameters, int, double)[] { (new IbericParameters(), 0, 0.015), (new IbericParameters(), 1, 0.015), (new MetricParameters(), 0, 0.015) })
+            {
+                foreach (var h in new[] { 1.0, 3.5, 4.5 })
+                {
+                    Assert.Equal(play, p.Get_Si(type, h, double.PositiveInfinity), 9);
+                    Assert.Equal(play, p.Get_Sa(type, h, double.PositiveInfinity), 9);
+                    Assert.True(p.Get_Si(type, h, 150) > p.Get_Si(type, h, 400));
+                    Assert.True(p.Get_Sa(type, h, 150) > p.Get_Sa(type, h, 400));
+                }
+            }
         }
 
         [Fact]

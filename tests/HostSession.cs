@@ -46,12 +46,13 @@ namespace Tests
         }
 
         /// <summary>
-        /// Plays the user at a modal dialog: once the dialog of that type is up, script runs against
-        /// it (clicking its buttons); any message box shown meanwhile is read into messages and closed.
+        /// Plays the user at a modal dialog: each time a dialog of that type is up, up to times, script
+        /// runs against it (clicking its buttons); any message box shown meanwhile is read into
+        /// messages and closed.
         /// </summary>
-        public static void OnDialog<T>(Action<T> script, System.Collections.Generic.List<string> messages) where T : Form
+        public static void OnDialog<T>(Action<T> script, System.Collections.Generic.List<string> messages, int times = 1) where T : Form
         {
-            bool started = false;
+            T last = null;
             EventHandler idle = null;
             idle = (s, e) =>
             {
@@ -63,10 +64,10 @@ namespace Tests
                     return;
                 }
                 var dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (dialog == null || started) return;
-                started = true;
+                if (dialog == null || dialog == last) return;
+                last = dialog;
                 script(dialog);
-                Application.Idle -= idle;
+                if (--times == 0) Application.Idle -= idle;
             };
             Application.Idle += idle;
         }

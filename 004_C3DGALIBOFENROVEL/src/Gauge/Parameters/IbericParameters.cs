@@ -93,7 +93,7 @@ namespace C3D_GALIBO_FENROVEL.Gauge.Parameters
             }
             else
             {
-                if (r < 250)
+                if (r >= 250)
                 {
                     if (h < 3.32)
                     {
@@ -139,7 +139,7 @@ namespace C3D_GALIBO_FENROVEL.Gauge.Parameters
             }
             else
             {
-                if (r < 250)
+                if (r >= 250)
                 {
                     if (h < 3.32)
                     {

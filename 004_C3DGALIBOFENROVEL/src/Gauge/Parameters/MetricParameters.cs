@@ -43,7 +43,7 @@ namespace C3D_GALIBO_FENROVEL.Gauge.Parameters
             double result = 0.0;
 
             //Función S, Ecuación linea negra de velocidades BYT (Metrico) - Caso creciente
-            if (r <= 100)
+            if (r > 100)
             {
                 if (h <= 0.4)
                 {
@@ -73,7 +73,7 @@ namespace C3D_GALIBO_FENROVEL.Gauge.Parameters
         {
             double result = 0.0;
             //Función S, Ecuación linea negra de velocidades BYT (Metrico) - Caso creciente
-            if (r <= 100)
+            if (r > 100)
             {
                 if (h <= 0.4)
                 {

@@ -17,7 +17,7 @@ namespace C3D_GALIBO_FENROVEL.Gauge.Utils
             (bool, ObjectId) result = SubassemblyUtils.HasSub("Galibo");
             if (!result.Item1)
             {
-                id = CivilDoc.SubassemblyCollection.ImportSACSubassembly("Contorno_9", filePath, new Point3d(0, 0, 0));
+                id = CivilDoc.SubassemblyCollection.ImportSACSubassembly("Galibo", filePath, new Point3d(0, 0, 0));
             }
             else
             {
@@ -37,7 +37,7 @@ namespace C3D_GALIBO_FENROVEL.Gauge.Utils
             (bool, ObjectId) result = SubassemblyUtils.HasSub("Electrico");
             if (!result.Item1)
             {
-                id = CivilDoc.SubassemblyCollection.ImportSACSubassembly("Contorno_0", filePath, new Point3d(0, 0, 0));
+                id = CivilDoc.SubassemblyCollection.ImportSACSubassembly("Electrico", filePath, new Point3d(0, 0, 0));
             }
             else
             {
