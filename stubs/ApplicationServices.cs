@@ -1,5 +1,5 @@
 // Stand-in for the host program (AutoCAD): Autodesk.AutoCAD.ApplicationServices(.Core). One document
-// at a time; ShowModalDialog shows the form modally.
+// at a time; ShowModalDialog shows the form modally; StartUserInteraction is the editor's extension.
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.EditorInput;
 using System.Windows.Forms;
@@ -34,6 +34,12 @@ namespace Autodesk.AutoCAD.ApplicationServices
             HostApplicationServices.WorkingDatabase = db;
             return MdiActiveDocument = new Document(db, "Drawing1.dwg");
         }
+    }
+
+    public static class EditorExtension
+    {
+        /// <summary>The host hides the modal dialog while the prompts run; here the window stays.</summary>
+        public static EditorUserInteraction StartUserInteraction(this Editor editor, Control modalForm) => new EditorUserInteraction();
     }
 
     public static class Application

@@ -30,23 +30,22 @@ namespace Autodesk.Civil.DatabaseServices
     {
         public int EntityId { get; internal set; }
         public abstract AlignmentEntityType EntityType { get; }
+    }
+
+    /// <summary>The base of every alignment entity, lines included: stations, end points and length.</summary>
+    public abstract class AlignmentCurve : AlignmentEntity
+    {
         public double StartStation { get; internal set; }
         public double EndStation => StartStation + Length;
+        public Point2d StartPoint { get; internal set; }
+        public Point2d EndPoint { get; internal set; }
         public abstract double Length { get; }
     }
 
-    public class AlignmentLine : AlignmentEntity
+    public class AlignmentLine : AlignmentCurve
     {
         public override AlignmentEntityType EntityType => AlignmentEntityType.Line;
-        public Point2d StartPoint { get; internal set; }
-        public Point2d EndPoint { get; internal set; }
         public override double Length => StartPoint.GetDistanceTo(EndPoint);
-    }
-
-    public abstract class AlignmentCurve : AlignmentEntity
-    {
-        public Point2d StartPoint { get; internal set; }
-        public Point2d EndPoint { get; internal set; }
     }
 
     public class AlignmentArc : AlignmentCurve
@@ -85,7 +84,7 @@ namespace Autodesk.Civil.DatabaseServices
         public AlignmentEntityCollection Entities { get; } = new();
         public double StartingStation { get; internal set; }
         public double EndingStation => StartingStation + Length;
-        public double Length => Entities.Items.Sum(e => e.Length);
+        public double Length => Entities.Items.OfType<AlignmentCurve>().Sum(e => e.Length);
         internal readonly ObjectIdCollection SampleLineGroups = new();
         public ObjectIdCollection GetSampleLineGroupIds() => SampleLineGroups;
 
@@ -100,7 +99,7 @@ namespace Autodesk.Civil.DatabaseServices
         {
             var cur = pis[0];
             double station = StartingStation;
-            void Push(AlignmentEntity e) { e.EntityId = Entities.Count + 1; e.StartStation = station; station += e.Length; Entities.Items.Add(e); }
+            void Push(AlignmentCurve e) { e.EntityId = Entities.Count + 1; e.StartStation = station; station += e.Length; Entities.Items.Add(e); }
             for (int i = 1; i < pis.Count - 1; i++)
             {
                 var (r, ls) = curves[i];
@@ -129,7 +128,7 @@ namespace Autodesk.Civil.DatabaseServices
         }
 
         public override string Describe() => $"{base.Describe()} {F(StartingStation)}..{F(EndingStation)} " +
-            string.Join(" ", Entities.Select(e => $"{e.EntityType}@{F(e.StartStation)}"));
+            string.Join(" ", Entities.OfType<AlignmentCurve>().Select(e => $"{e.EntityType}@{F(e.StartStation)}"));
     }
 
     public abstract class ProfileEntity
@@ -232,17 +231,16 @@ namespace Autodesk.Civil.DatabaseServices
     public class SampleLineGroup : Aec.DatabaseServices.Entity
     {
         internal readonly ObjectIdCollection SampleLines = new();
+        internal readonly ObjectIdCollection MassHaulViews = new();
         public ObjectId ParentAlignmentId { get; internal set; }
         public QTOMaterialListCollection MaterialLists { get; } = new();
         public ObjectIdCollection GetSampleLineIds() => SampleLines;
+        public ObjectIdCollection GetMassHaulViewIds() => MassHaulViews;
     }
 
     public class Corridor : Aec.DatabaseServices.Entity { }
 
-    public class MassHaulView : Aec.DatabaseServices.Entity
-    {
-        public ObjectId SampleLineGroupId { get; internal set; }
-    }
+    public class MassHaulView : Aec.DatabaseServices.Entity { }
 
     public class ParamDouble
     {
@@ -310,7 +308,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         /// <summary>
         /// ALIGNMENT name start-station x,y x,y[,radius[,clothoid length]] ... x,y;
         /// PROFILE name alignment station,elevation[,curve length] ...;
-        /// SAMPLELINES group alignment material-list station:cut:fill ...;
+        /// SAMPLELINES group alignment material-list|- station:cut:fill ... ('-': no material list, no sample lines);
         /// CORRIDOR name; MASSHAUL name group.
         /// </summary>
         bool ReadCivil(string[] w, BlockTableRecord btr)
@@ -333,11 +331,12 @@ namespace Autodesk.AutoCAD.DatabaseServices
                 case "SAMPLELINES":
                     var parent = (Alignment)Named(w[2]);
                     var group = new SampleLineGroup { Name = w[1], ParentAlignmentId = parent.ObjectId };
+                    parent.SampleLineGroups.Add(Register(group));
+                    if (w[3] == "-") return true;
                     var list = new QTOMaterialList { Name = w[3] };
                     list.Materials.Add(new QTOMaterial { Name = "Corte", QuantityType = MaterialQuantityType.Cut });
                     list.Materials.Add(new QTOMaterial { Name = "Relleno", QuantityType = MaterialQuantityType.Fill });
                     group.MaterialLists.Add(list);
-                    parent.SampleLineGroups.Add(Register(group));
                     foreach (var n in w.Skip(4).Select(v => v.Split(':').Select(Num).ToArray()))
                     {
                         var sl = new SampleLine { Name = $"SL-{n[0]}", Station = n[0] };
@@ -350,7 +349,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
                     btr.AppendEntity(new Corridor { Name = w[1] });
                     return true;
                 case "MASSHAUL":
-                    btr.AppendEntity(new MassHaulView { Name = w[1], SampleLineGroupId = Objects.OfType<SampleLineGroup>().First(g => g.Name == w[2]).ObjectId });
+                    Objects.OfType<SampleLineGroup>().First(g => g.Name == w[2]).MassHaulViews.Add(btr.AppendEntity(new MassHaulView { Name = w[1] }));
                     return true;
             }
             return false;

@@ -27,16 +27,16 @@ namespace Autodesk.AutoCAD.EditorInput
         public PromptOptions(string message) { Message = message; }
     }
 
-    public class PromptPointOptions : PromptOptions
+    public class PromptCornerOptions : PromptOptions
     {
         public Point3d BasePoint { get; set; }
-        public bool UseBasePoint { get; set; }
-        public PromptPointOptions(string message) : base(message) { }
+        public PromptCornerOptions(string message, Point3d basePoint) : base(message) { BasePoint = basePoint; }
+        internal PromptCornerOptions(string message) : base(message) { }
     }
 
-    public class PromptCornerOptions : PromptPointOptions
+    public sealed class PromptPointOptions : PromptCornerOptions
     {
-        public PromptCornerOptions(string message, Point3d basePoint) : base(message) { BasePoint = basePoint; UseBasePoint = true; }
+        public PromptPointOptions(string message) : base(message) { }
     }
 
     public class PromptDoubleOptions : PromptOptions
@@ -89,9 +89,6 @@ namespace Autodesk.AutoCAD.EditorInput
 
         public void Regen() { }
 
-        /// <summary>The host hides the modal dialog while the prompts run; here the window stays.</summary>
-        public EditorUserInteraction StartUserInteraction(System.Windows.Forms.Control modalForm) => new EditorUserInteraction();
-
         /// <summary>Writes the prompt, reads a line; null means cancelled, "" means the default.</summary>
         static string Ask(string message)
         {
@@ -106,7 +103,11 @@ namespace Autodesk.AutoCAD.EditorInput
 
         public PromptPointResult GetPoint(string message) => GetPoint(new PromptPointOptions(message));
 
-        public PromptPointResult GetPoint(PromptPointOptions options)
+        public PromptPointResult GetPoint(PromptPointOptions options) => ReadPoint(options);
+
+        public PromptPointResult GetCorner(PromptCornerOptions options) => ReadPoint(options);
+
+        static PromptPointResult ReadPoint(PromptOptions options)
         {
             while (true)
             {
@@ -122,8 +123,6 @@ namespace Autodesk.AutoCAD.EditorInput
                 Console.WriteLine("Point or option keyword required.");
             }
         }
-
-        public PromptPointResult GetCorner(PromptCornerOptions options) => GetPoint(options);
 
         public PromptDoubleResult GetDouble(PromptDoubleOptions options)
         {

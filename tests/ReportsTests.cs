@@ -97,6 +97,19 @@ namespace Tests
         }
 
         [Fact]
+        public void EarthCubicationChoicesComeFromEachGroupAndOnlyForGroupsThatHaveThem()
+        {
+            var withLists = Open<SampleLineGroup>("SLG-1");
+            var without = withLists.Database.Entities.OfType<Alignment>().First().GetSampleLineGroupIds().Cast<Autodesk.AutoCAD.DatabaseServices.ObjectId>()
+                .Select(id => (SampleLineGroup)id.GetObject(Autodesk.AutoCAD.DatabaseServices.OpenMode.ForRead)).First(g => g.Name == "SLG-2");
+            var (materials, massHauls) = CommandUtils.SampleLineGroupChoices(new[] { withLists, without }.Select(g => new EntityNameItem { Entity = g, Name = g.Name }));
+            Assert.Equal(new[] { "Volumenes" }, materials[withLists.Id]);
+            Assert.Equal(new[] { "DM-1" }, massHauls[withLists.Id].Select(v => v.Name));
+            Assert.False(materials.ContainsKey(without.Id));
+            Assert.False(massHauls.ContainsKey(without.Id));
+        }
+
+        [Fact]
         public void DevPrintReportPrintsTheReportFolder()
         {
             var output = HostSession.Run(Plugin, "example002.txt", "DEV_PRINT_REPORT");

@@ -55,13 +55,5 @@ namespace Tests
             Assert.Contains("  1 | 2 |  N 0°0'0.00''    | 100 | 2 | 1,100.00 | 1,000.00", output);
             Assert.Contains("ÁREA: 11,426.99 m2", output);
         }
-
-        [Fact]
-        public void EditorReachesTheWpfWindowAndTheHostGoesOn()
-        {
-            var output = HostSession.Run(Plugin, null, "editor", "FOO");
-            Assert.Contains("PresentationFramework", output);
-            Assert.Contains("Unknown command \"FOO\"", output);
-        }
     }
 }

@@ -26,16 +26,15 @@ namespace Nameless.SelneLor.Runtime
 
         private static Editor Ed => Core.Application.DocumentManager.MdiActiveDocument.Editor;
 
-        public bool Point(out Point3d pt) => Ask(new PromptPointOptions(Message), out pt);
+        public bool Point(out Point3d pt) => Picked(Ed.GetPoint(new PromptPointOptions(Message)), out pt);
 
         /// <summary>
         /// The opposite corner of a rectangle that starts at basePoint.
         /// </summary>
-        public bool Point(Point3d basePoint, out Point3d pt, string message) => Ask(new PromptCornerOptions("\n" + message, basePoint), out pt);
+        public bool Point(Point3d basePoint, out Point3d pt, string message) => Picked(Ed.GetCorner(new PromptCornerOptions("\n" + message, basePoint)), out pt);
 
-        private static bool Ask(PromptPointOptions opt, out Point3d pt)
+        private static bool Picked(PromptPointResult res, out Point3d pt)
         {
-            var res = opt is PromptCornerOptions corner ? Ed.GetCorner(corner) : Ed.GetPoint(opt);
             pt = res.Value;
             return res.Status == PromptStatus.OK;
         }

@@ -120,16 +120,30 @@ namespace Nameless.TelriTec.Reports.Core.Runtime
                 var groups = entNamesList.SelectMany(a => (a.Entity as CivilEntities.Alignment).GetSampleLineGroupIds().Cast<ObjectId>())
                     .Select(id => id.GetObject(OpenMode.ForRead) as CivilEntities.SampleLineGroup)
                     .Select(g => new EntityNameItem() { Entity = g, Name = g.Name }).ToList();
-                var materials = groups.ToDictionary(g => g.Entity.Id, g => (g.Entity as CivilEntities.SampleLineGroup).MaterialLists.Select(l => l.Name).ToArray());
-                var massHauls = btr.Cast<ObjectId>().Select(id => id.GetObject(OpenMode.ForRead)).OfType<CivilEntities.MassHaulView>()
-                    .GroupBy(v => v.SampleLineGroupId)
-                    .ToDictionary(v => v.Key, v => v.Select(x => new EntityNameItem() { Entity = x, Name = x.Name }).ToArray());
+                var (materials, massHauls) = SampleLineGroupChoices(groups);
 
                 EarthCubicationRowView vw = new EarthCubicationRowView(corridors, entNamesList.OrderBy(x => x.Name), groups, materials, massHauls);
                 vw.ShowDialog();
 
                 return null;
             });
+        }
+
+        /// <summary>
+        /// Per sample-line group, the names of its material lists and the mass-haul views drawn from
+        /// it. A group without material lists, or without views, gets no entry there, so that
+        /// EarthCubicationRowView offers "Ninguno" for it.
+        /// </summary>
+        public static (Dictionary<ObjectId, string[]> materials, Dictionary<ObjectId, EntityNameItem[]> massHauls) SampleLineGroupChoices(IEnumerable<EntityNameItem> groups)
+        {
+            var sampleLineGroups = groups.Select(g => g.Entity as CivilEntities.SampleLineGroup).ToList();
+            var materials = sampleLineGroups.Where(g => g.MaterialLists.Count > 0)
+                .ToDictionary(g => g.Id, g => g.MaterialLists.Select(l => l.Name).ToArray());
+            var massHauls = sampleLineGroups.Where(g => g.GetMassHaulViewIds().Count > 0)
+                .ToDictionary(g => g.Id, g => g.GetMassHaulViewIds().Cast<ObjectId>()
+                    .Select(id => id.GetObject(OpenMode.ForRead) as CivilEntities.MassHaulView)
+                    .Select(v => new EntityNameItem() { Entity = v, Name = v.Name }).ToArray());
+            return (materials, massHauls);
         }
 
         public static void PrintReportPath()

@@ -32,10 +32,8 @@ namespace Nameless.SelneLor.Civil.Model
 
 			for (int i = 0; i < count; i++)
 			{
-				var ent = Axi.Entities.GetEntityByOrder(i);
-				Point2d start, end;
-				if (ent is AlignmentLine line) { start = line.StartPoint; end = line.EndPoint; }
-				else { start = ((AlignmentCurve)ent).StartPoint; end = ((AlignmentCurve)ent).EndPoint; }
+				var ent = (AlignmentCurve)Axi.Entities.GetEntityByOrder(i);
+				Point2d start = ent.StartPoint, end = ent.EndPoint;
 
 				if (i == 0)
 					rows.Add(new CC_Aligment_Row(Axi, NumOfDecimals, IsAzimuth, ent.StartStation, new Point3d(start.X, start.Y, 0)) { Distancia = 0 });
