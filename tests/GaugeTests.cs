@@ -96,6 +96,14 @@ namespace Tests
                     Assert.True(p.Get_Sa(type, h, 150) > p.Get_Sa(type, h, 400));
                 }
             }
+            // GEB 3-04 and 3-05: from 3.32 m the profile narrows from 0.4 to 0.3 and K rises to 1, with no step.
+            var iberic = new IbericParameters();
+            for (int type = 0; type < 2; type++)
+                for (double h = 3.3; h < 4.5; h += 0.01)
+                {
+                    Assert.InRange(iberic.Get_S0(type, h) - iberic.Get_S0(type, h + 0.01), 0, 0.003);
+                    Assert.InRange(iberic.Get_K(type, h + 0.01) - iberic.Get_K(type, h), 0, 0.03);
+                }
         }
 
         [Fact]

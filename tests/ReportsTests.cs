@@ -76,6 +76,7 @@ namespace Tests
 
             var html = Build(typeof(SlopeElementsController), profile, d => CivilUtils.GetSlopeElementRows(d as Profile));
             Assert.Contains("<td class=\"tg-baqh-none-center\">FC1</td><td class=\"tg-baqh-none-center\" colspan=\"2\">290.000</td>", html);
+            Assert.Equal("<table>" + rows[3].ToHTMLFormat(), "<table>".AddSlopeElementRow(rows[3]));
         }
 
         [Fact]
@@ -137,6 +138,8 @@ namespace Tests
             Assert.Equal((true, false, 1000.0, 250.30), vf[0]);
             Assert.Equal((false, true, 10.0, -1.10), vf[2]);
             Assert.Equal((false, false, 7.5, 0.40), vf[5]);
+            // A station that rounds up to a whole kilometre carries to it.
+            Assert.Equal("2+000.000", 1999.9996.FormatStation());
         }
 
         class Tangent : Autodesk.AECC.Interop.Land.AeccAlignmentTangent

@@ -1,3 +1,4 @@
+using Nameless.SelneLor.Civil.Model;
 using Nameless.SelneLor.Civil.View;
 using System.Collections.Generic;
 using Xunit;
@@ -37,6 +38,8 @@ namespace Tests
             Assert.Contains("  PC=1+146.48 | PT=1+244.76 |  N 61°50'42.00'' E  | 94.37 / Lc = 98.28 / ST = 53.52 | PT=1+244.76 / PI=1+200.00 | 44.53 | 229.69", output);
             Assert.Contains("  PT=1+244.76 | PST=1+371.52 |  N 33°41'24.36'' E  | 126.76 | PST=1+371.52 | 150.00 | 300.00", output);
             Assert.Contains("  LONGITUD: 371.52 m |  |  |  |  |  | ", output);
+            // A station that rounds up to a whole kilometre carries to it.
+            Assert.Equal("PST=2+0.00", new CC_Aligment_Row(null, 2, false, 1999.999, Autodesk.AutoCAD.Geometry.Point3d.Origin).Data[4]);
         }
 
         [Fact]

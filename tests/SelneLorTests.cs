@@ -1,3 +1,4 @@
+using Nameless.SelneLor.Control;
 using Nameless.SelneLor.View;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -47,6 +48,9 @@ namespace Tests
             Assert.Contains("  4 | 1 |  S 0°0'0.00''    | 100 | 1 | 1,000.00 | 1,000.00", output);
             Assert.Contains("ÁREA: 11,426.99 m2", output);
             Assert.Contains("DBTEXT layer=C-ANOT-CC-VERT 1000,1100 h=50 \"4\"", output);
+            // The quadrant follows the direction itself, not its whole degrees.
+            Assert.Equal(" S 89°30'0.00'' W ", (180.5 * System.Math.PI / 180).GetRumbo());
+            Assert.Equal(" N 0°30'0.00'' W ", (90.5 * System.Math.PI / 180).GetRumbo());
         }
 
         [Fact]

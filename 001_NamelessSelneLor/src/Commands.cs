@@ -122,7 +122,7 @@ namespace Nameless.SelneLor
                 if (CurrentLangle == null)
                     CurrentLangle = new CC_Langle();
 
-                Form form = new CC_Dialog(opt);
+                using Form form = new CC_Dialog(opt);
                 Autodesk.AutoCAD.ApplicationServices.Application.ShowModalDialog(form);
             }
             catch (System.Exception ex)

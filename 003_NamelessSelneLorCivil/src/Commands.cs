@@ -44,7 +44,8 @@ namespace Nameless.SelneLor.Civil
 					CurrentLangle = new Model.CCCIV_Langle();
 				}
 
-				Autodesk.AutoCAD.ApplicationServices.Application.ShowModalDialog(new CC_Aligment_Dialog());
+				using CC_Aligment_Dialog dialog = new CC_Aligment_Dialog();
+				Autodesk.AutoCAD.ApplicationServices.Application.ShowModalDialog(dialog);
 			}
 			catch (System.Exception ex)
 			{

@@ -53,7 +53,8 @@ namespace C3D_GALIBO_FENROVEL
 
             var left = Envelope(shape.LeftCoordinates, shape.NumPoints);
             var right = Envelope(shape.RightCoordinates, shape.NumPoints);
-            Autodesk.AutoCAD.ApplicationServices.Application.ShowModalDialog(GraphWindow(shape, left, right));
+            using Form window = GraphWindow(shape, left, right);
+            Autodesk.AutoCAD.ApplicationServices.Application.ShowModalDialog(window);
 
             shape.SubAssemblyId = GaugeSelector.GetGauge();
             GaugeMapper.Map(shape, left, right);

@@ -30,17 +30,17 @@ namespace Nameless.SelneLor.Control
         /// <returns></returns>
         public static string ConvertToGeographicCoordinates(this double degrees)
         {
-            int intDegrees = (int)degrees;
+            double direction = degrees;
 
-            // The quadrant is chosen by the integer part. Examples: 30° gives N 60° E, 120° gives
-            // N 30° W, 200° gives S 70° W, and 300° gives S 30° E.
-            if (intDegrees <= 90) degrees = 90 - degrees;
-            else if (intDegrees > 90 && intDegrees <= 180) degrees -= 90;
-            else if (intDegrees > 180 && intDegrees <= 270) degrees = 270 - degrees;
-            else degrees -= 270;//(intDegrees > 270) 
+            // The quadrant is chosen by the direction itself. Examples: 30° gives N 60° E, 120°
+            // gives N 30° W, 180.5° gives S 89°30' W, and 300° gives S 30° E.
+            if (direction <= 90) degrees = 90 - degrees;
+            else if (direction > 90 && direction <= 180) degrees -= 90;
+            else if (direction > 180 && direction <= 270) degrees = 270 - degrees;
+            else degrees -= 270;//(direction > 270) 
             degrees = Math.Abs(degrees);
 
-            return intDegrees.ToGeographicCoordinates(degrees.ToSexagesimal());
+            return direction.ToGeographicCoordinates(degrees.ToSexagesimal());
         }
         /// <summary>
         /// Esta função reponsabiliza-se em converter o angulo recebido em radianos, e convertê-lo em graus.
@@ -83,25 +83,25 @@ namespace Nameless.SelneLor.Control
         /// <summary>
         /// Esta função, tem a responsabilidade de juntar o quadrante onde está o ponto e juntar ao angulo para ficar completo
         /// </summary>
-        /// <param name="intDegrees">Angulo em graus</param>
+        /// <param name="direction">Angulo em graus</param>
         /// <param name="sexagesimalDegrees">Angulo em coordenadas sexagesimais</param>
         /// <returns></returns>
-        public static string ToGeographicCoordinates(this int intDegrees, string sexagesimalDegrees)
+        public static string ToGeographicCoordinates(this double direction, string sexagesimalDegrees)
         {
             string ret = string.Empty;
-            if (intDegrees >= 0 && intDegrees <= 90)
+            if (direction >= 0 && direction <= 90)
             {
                 ret = " N " + sexagesimalDegrees + " E ";
-                // When the integer part is exactly 90 or 270, the E/W letter is left off.
-                if (intDegrees == 90) ret = " N " + sexagesimalDegrees + "   ";
+                // When the direction is exactly 90 or 270, the E/W letter is left off.
+                if (direction == 90) ret = " N " + sexagesimalDegrees + "   ";
             }
-            if (intDegrees > 90 && intDegrees <= 180) ret = " N " + sexagesimalDegrees + " W ";
-            if (intDegrees > 180 && intDegrees <= 270)
+            if (direction > 90 && direction <= 180) ret = " N " + sexagesimalDegrees + " W ";
+            if (direction > 180 && direction <= 270)
             {
                 ret = " S " + sexagesimalDegrees + " W ";
-                if (intDegrees == 270) ret = " S " + sexagesimalDegrees + "   ";
+                if (direction == 270) ret = " S " + sexagesimalDegrees + "   ";
             }
-            if (intDegrees > 270) ret = " S " + sexagesimalDegrees + " E ";
+            if (direction > 270) ret = " S " + sexagesimalDegrees + " E ";
 
             return ret;
         }

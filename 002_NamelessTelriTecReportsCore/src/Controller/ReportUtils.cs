@@ -52,6 +52,7 @@ namespace Nameless.TelriTec.Reports.Core.Controller
             if (double.IsNaN(station))
                 return string.Empty;
 
+            station = Math.Round(station, 3, MidpointRounding.AwayFromZero);
             double station_m = station / 1000;
             double km = Math.Truncate(station_m);
             double m = ((station / 1000) - (int)station_m) * 1000;
@@ -145,9 +146,9 @@ namespace Nameless.TelriTec.Reports.Core.Controller
             };
         }
 
-        public static void AddSlopeElementRow(this string html, SlopeElementRow row)
+        public static string AddSlopeElementRow(this string html, SlopeElementRow row)
         {
-            html += row.ToHTMLFormat();
+            return html + row.ToHTMLFormat();
         }
 
         public static void ShowReportResult(this Window window,

@@ -171,7 +171,7 @@ namespace Nameless.TelriTec.Reports.Core.Runtime
             Document doc = Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument;
             Editor ed = doc.Editor;
 
-            Entity _obj = RunTransaction<Entity>(doc, (doc, tr) =>
+            JObject jObj = RunTransaction<JObject>(doc, (doc, tr) =>
             {
                 PromptEntityOptions peo = new PromptEntityOptions("Selecciona un alineamiento");
 
@@ -185,17 +185,14 @@ namespace Nameless.TelriTec.Reports.Core.Runtime
                 DBObject currObj = objId.GetObject(OpenMode.ForRead);
 
 
-                // Any selected entity is returned, not only alignments. A non-entity object
-                // becomes null.
-                return currObj as Entity;
+                // Any selected entity is read, not only alignments, while the transaction still
+                // holds it open; its public properties become JSON. A non-entity object gives null.
+                return currObj is Entity entity ? GetProperties(null as JObject, entity) : null;
             });
 
-            if (_obj != null)
+            if (jObj != null)
             {
-                // The public properties are turned into JSON text and placed on the Windows
-                // clipboard.
-                JObject jObj = GetProperties(null as JObject, _obj) as JObject;
-
+                // The JSON text is placed on the Windows clipboard.
                 ed.WriteMessage("Copiado en el porta papeles");
                 System.Windows.Clipboard.SetText(jObj.ToString());
             }

@@ -61,9 +61,10 @@ namespace Nameless.SelneLor.Civil.Model
             if (double.IsNaN(station))
                 return string.Empty;
 
-            // Splits kilometres from metres. Example: 1234.567 with 2 decimals gives
-            // "PST=1+234.57". Float rounding in the subtraction is absorbed by FormatNumber.
-            var kilo = station / 1000f;
+            // Rounds to the decimals shown, then splits kilometres from metres, so 1999.999
+            // gives "PST=2+0.00". Example: 1234.567 with 2 decimals gives "PST=1+234.57". Float
+            // rounding in the subtraction is absorbed by FormatNumber.
+            var kilo = System.Math.Round(station, NumOfDecimals, MidpointRounding.AwayFromZero) / 1000f;
             var meters = (kilo - (int)kilo) * 1000f;
             return $"{stationTp}=" + System.Math.Truncate(kilo) + "+" + StringUtility.FormatNumber(meters, NumOfDecimals);
         }

@@ -7,7 +7,7 @@ namespace C3D_GALIBO_FENROVEL.Graphs
     {
         public static void Axes(Graphics canvas)
         {
-            Pen _pen = new(Color.Black, 1);
+            using Pen _pen = new(Color.Black, 1);
 
             canvas.DrawLine(_pen, 176, 20, 176, 330);
             canvas.DrawLine(_pen, 20, 330, 330, 330);
@@ -20,7 +20,7 @@ namespace C3D_GALIBO_FENROVEL.Graphs
             float ox2 = 176 + x2 * (330 - 20) / 5.5f;
             float oy2 = 330 - y2 * (330 - 20) / 5.5f;
 
-            Pen _pen = new(color, 2);
+            using Pen _pen = new(color, 2);
 
             canvas.DrawLine(_pen, ox1, oy1, ox2, oy2);
         }

@@ -66,8 +66,9 @@ namespace Nameless.TelriTec.Reports.Core.View.Windows
           }
         }
       }
-      catch (System.Exception)
+      catch (System.Exception ex)
       {
+        MessageBox.Show(ex.Message, Strings.TITLE_CROSS, MessageBoxButton.OK);
       }
     }
 
@@ -91,8 +92,9 @@ namespace Nameless.TelriTec.Reports.Core.View.Windows
             table
           });
       }
-      catch (System.Exception)
+      catch (System.Exception ex)
       {
+        MessageBox.Show(ex.Message, Strings.TITLE_CROSS, MessageBoxButton.OK);
       }
     }
 

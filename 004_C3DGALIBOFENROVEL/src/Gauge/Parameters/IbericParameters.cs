@@ -36,7 +36,7 @@ namespace C3D_GALIBO_FENROVEL.Gauge.Parameters
                     result = 0.4 * (1.0 - Hv(h, 3.32)) + (4.84 - h) * (Hv(h, 3.32) - Hv(h, 3.7)) / 3.8 + 0.30 * Hv(h, 3.7);
                     break;
                 case 1: //'3-05' GEB 4.0m
-                    result = 0.4 * (1.0 - Hv(h, 3.32)) + (6.48 - h) * (Hv(h, 3.32) - Hv(h, 3.7)) / 7.9 + 0.30 * Hv(h, 3.7);
+                    result = 0.4 * (1.0 - Hv(h, 3.32)) + (6.48 - h) * (Hv(h, 3.32) - Hv(h, 4.11)) / 7.9 + 0.30 * Hv(h, 4.11);
                     break;
                 case 2: //'3-06' GEC 3.7m
                     result = 0.4;
@@ -62,7 +62,7 @@ namespace C3D_GALIBO_FENROVEL.Gauge.Parameters
                     result = 0.00 * (1.0 - Hv(h, 3.32)) + (h - 3.32) * (Hv(h, 3.32) - Hv(h, 3.7)) / 0.38 + 1.00 * Hv(h, 3.7);
                     break;
                 case 1: //'3-05' GEB 4.0m
-                    result = 0 * (1.0 - Hv(h, 3.32)) + (h - 3.32) * (Hv(h, 3.32) - Hv(h, 3.7)) / 0.79 + 1 * Hv(h, 3.7);
+                    result = 0 * (1.0 - Hv(h, 3.32)) + (h - 3.32) * (Hv(h, 3.32) - Hv(h, 4.11)) / 0.79 + 1 * Hv(h, 4.11);
                     break;
                 case 2: //'3-06' GEC 3.7m
                     result = 0.00;
