@@ -18,7 +18,7 @@ namespace Nameless.SelneLor
 {
     public class Commands
     {
-        private static CC_Langle CurrentLangle;
+        private static CC_Language CurrentLanguage;
 
         [CommandMethod("RTUTM_CK")]
         public void CreateGrid()
@@ -34,8 +34,8 @@ namespace Nameless.SelneLor
 
         public static void CreateGridCMD()
         {
-            if (CurrentLangle == null)
-                CurrentLangle = new CC_Langle();
+            if (CurrentLanguage == null)
+                CurrentLanguage = new CC_Language();
 
             // Model space asks for two corners and a spacing. Any other space needs a viewport,
             // and its grid is drawn as cross marks.
@@ -119,8 +119,8 @@ namespace Nameless.SelneLor
         {
             try
             {
-                if (CurrentLangle == null)
-                    CurrentLangle = new CC_Langle();
+                if (CurrentLanguage == null)
+                    CurrentLanguage = new CC_Language();
 
                 using Form form = new CC_Dialog(opt);
                 Autodesk.AutoCAD.ApplicationServices.Application.ShowModalDialog(form);

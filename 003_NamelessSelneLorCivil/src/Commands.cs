@@ -10,7 +10,7 @@ namespace Nameless.SelneLor.Civil
 		/// Static, so it is created once per session; its constructor sets the resource cultures,
 		/// so it must exist before the dialog reads any localized text.
 		/// </summary>
-		private static Model.CCCIV_Langle CurrentLangle;
+		private static Model.CCCIV_Language CurrentLanguage;
 
 		[CommandMethod("RTUTM")]
 		public void CreateGrid()
@@ -39,9 +39,9 @@ namespace Nameless.SelneLor.Civil
 		{
 			try
 			{
-				if (CurrentLangle == null)
+				if (CurrentLanguage == null)
 				{
-					CurrentLangle = new Model.CCCIV_Langle();
+					CurrentLanguage = new Model.CCCIV_Language();
 				}
 
 				using CC_Aligment_Dialog dialog = new CC_Aligment_Dialog();

@@ -63,9 +63,7 @@ namespace Nameless.SelneLor.Control
         {
             // Both flags are always true, so the first format, with two-decimal seconds, is the
             // one used.
-            bool showSec, showCent;
-            showSec = true;
-            showCent = true;
+            bool showSec = true, showCent = true;
             // Rounding before the split turns 29.99999 into 30° rather than 29°59'59.99''. The
             // loop below also handles the 450 that GetAzimut can produce.
             degrees = Math.Round(degrees, 4);

@@ -26,7 +26,7 @@ namespace Nameless.SelneLor.Control
             poly.Layer = layerName;
             poly.Closed = true;
 
-            var action = new TransactionWrapper<Entity, ObjectIdCollection>((TransactionWrapper<Entity, ObjectIdCollection>.ActionTransaction)DrawerTransactions.DrawEntityTransaction);
+            var action = new TransactionWrapper<Entity, ObjectIdCollection>(DrawerTransactions.DrawEntityTransaction);
             var ret = action.Run(poly);
             return ret.Count > 0 ? ret[0] : default;
 
@@ -34,7 +34,7 @@ namespace Nameless.SelneLor.Control
 
         internal static ObjectIdCollection Entity(params Entity[] ents)
         {
-            var action = new TransactionWrapper<Entity, ObjectIdCollection>((TransactionWrapper<Entity, ObjectIdCollection>.ActionTransaction)DrawerTransactions.DrawEntityTransaction);
+            var action = new TransactionWrapper<Entity, ObjectIdCollection>(DrawerTransactions.DrawEntityTransaction);
             return action.Run(ents);
         }
 
@@ -46,11 +46,9 @@ namespace Nameless.SelneLor.Control
         {
             if (pl != null)
             {
-                var layerName = "C-ANOT-CC-VERT";
-                var layerColor = App_Constants.LAYER_CC_TXT_COLOR;
-                var layer = new AutoCADLayer(layerName, layerColor);
+                new AutoCADLayer("C-ANOT-CC-VERT", App_Constants.LAYER_CC_TXT_COLOR);
 
-                var transaction = new TransactionVoidWrapper<object>((TransactionVoidWrapper<object>.ActionTransaction)DrawerTransactions.DrawPolylineVertices);
+                var transaction = new TransactionVoidWrapper<object>(DrawerTransactions.DrawPolylineVertices);
                 transaction.Run(pl, startIndex, isNextDirection, plStartIndex, txtHeight);
             }
         }

@@ -93,7 +93,6 @@ namespace Nameless.SelneLor.Model.CC
                 rows.Add(row);
             }
 
-            // PROCESS LAST...
             ptItself = Pl.GetPoint2dAt(indicesInOrder[0]);
             // This closing side runs from the last vertex in travel order back to the first one,
             // so polyline closure is assumed.

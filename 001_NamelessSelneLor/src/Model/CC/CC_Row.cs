@@ -18,7 +18,7 @@ namespace Nameless.SelneLor.Model.CC
         /// <summary>
         /// Parent must be a Polyline, or this cast fails.
         /// </summary>
-        public override Handle Handle => ((DBObject)(Parent as Polyline)).Handle;
+        public override Handle Handle => (Parent as Polyline).Handle;
 
         /// <summary>
         /// Constructor for the opening row. It carries only the vertex number and coordinates, and

@@ -4,13 +4,13 @@ using System.Globalization;
 
 namespace Nameless.SelneLor.Model
 {
-    public class CC_Langle
+    public class CC_Language
     {
         /// <summary>
-        /// Sets the culture of every resource class, as 003's CCCIV_Langle does: es-CL, which falls
+        /// Sets the culture of every resource class, as 003's CCCIV_Language does: es-CL, which falls
         /// back to es, then to the neutral resources.
         /// </summary>
-        public CC_Langle()
+        public CC_Language()
         {
             var culture = new CultureInfo("es-CL");
             Notices.Culture = culture;

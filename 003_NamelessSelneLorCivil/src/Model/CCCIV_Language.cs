@@ -4,9 +4,9 @@ using System.Globalization;
 
 namespace Nameless.SelneLor.Civil.Model
 {
-    public class CCCIV_Langle
+    public class CCCIV_Language
     {
-        public CCCIV_Langle()
+        public CCCIV_Language()
         {
             // The region is fixed to CL, so all three resource classes look up es-CL and fall back
             // to es, then to neutral resources.
