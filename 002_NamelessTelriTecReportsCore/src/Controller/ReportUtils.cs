@@ -55,7 +55,7 @@ namespace Nameless.TelriTec.Reports.Core.Controller
             station = Math.Round(station, 3, MidpointRounding.AwayFromZero);
             double station_m = station / 1000;
             double km = Math.Truncate(station_m);
-            double m = ((station / 1000) - (int)station_m) * 1000;
+            double m = (station_m - (int)station_m) * 1000;
             return $"{km}+{m.ToString("000.000")}";
         }
 

@@ -4,7 +4,7 @@ using Autodesk.AutoCAD.EditorInput;
 using Autodesk.Aec.Geometry;
 using Autodesk.AutoCAD.ApplicationServices.Core;
 using CivilEntities = Autodesk.Civil.DatabaseServices;
-using Civil3DCmds = Autodesk.Civil.ApplicationServices.CivilDocument;
+using Autodesk.Civil.ApplicationServices;
 
 using Nameless.TelriTec.Reports.Core.Controller.Reports;
 using Nameless.TelriTec.Reports.Core.Controller;
@@ -47,8 +47,8 @@ namespace Nameless.TelriTec.Reports.Core.Runtime
 
                     // Anything that is not a Profile is skipped. With no profiles, the window gets
                     // an empty sequence.
-                    if (currObj is CivilEntities.Profile)
-                        entNamesList.Add(new EntityNameItem() { Entity = currObj as CivilEntities.Profile, Name = (currObj as CivilEntities.Profile).Name });
+                    if (currObj is CivilEntities.Profile profile)
+                        entNamesList.Add(new EntityNameItem() { Entity = profile, Name = profile.Name });
                 }
 
                 SlopeElementRowView vw = new SlopeElementRowView(entNamesList.OrderBy(x => x.Name));
@@ -80,8 +80,8 @@ namespace Nameless.TelriTec.Reports.Core.Runtime
                 {
                     DBObject currObj = id.GetObject(OpenMode.ForRead);
 
-                    if (currObj is CivilEntities.Alignment)
-                        entNamesList.Add(new EntityNameItem() { Entity = currObj as CivilEntities.Alignment, Name = (currObj as CivilEntities.Alignment).Name });
+                    if (currObj is CivilEntities.Alignment alignment)
+                        entNamesList.Add(new EntityNameItem() { Entity = alignment, Name = alignment.Name });
                 }
 
                 RectaCurvaRowView vw = new RectaCurvaRowView(entNamesList.OrderBy(x => x.Name));
@@ -108,13 +108,13 @@ namespace Nameless.TelriTec.Reports.Core.Runtime
                 {
                     DBObject currObj = id.GetObject(OpenMode.ForRead);
 
-                    if (currObj is CivilEntities.Alignment)
-                        entNamesList.Add(new EntityNameItem() { Entity = currObj as CivilEntities.Alignment, Name = (currObj as CivilEntities.Alignment).Name });
+                    if (currObj is CivilEntities.Alignment alignment)
+                        entNamesList.Add(new EntityNameItem() { Entity = alignment, Name = alignment.Name });
                 }
 
                 // Corridors, each alignment's sample-line groups, and per group its material lists
                 // and the mass-haul views drawn from it.
-                var corridors = Civil3DCmds.GetCivilDocument(doc.Database).CorridorCollection.Cast<ObjectId>()
+                var corridors = CivilDocument.GetCivilDocument(doc.Database).CorridorCollection.Cast<ObjectId>()
                     .Select(id => id.GetObject(OpenMode.ForRead) as CivilEntities.Corridor)
                     .Select(c => new EntityNameItem() { Entity = c, Name = c.Name }).ToList();
                 var groups = entNamesList.SelectMany(a => (a.Entity as CivilEntities.Alignment).GetSampleLineGroupIds().Cast<ObjectId>())
@@ -187,7 +187,7 @@ namespace Nameless.TelriTec.Reports.Core.Runtime
 
                 // Any selected entity is read, not only alignments, while the transaction still
                 // holds it open; its public properties become JSON. A non-entity object gives null.
-                return currObj is Entity entity ? GetProperties(null as JObject, entity) : null;
+                return currObj is Entity entity ? GetProperties(null, entity) : null;
             });
 
             if (jObj != null)
@@ -234,7 +234,7 @@ namespace Nameless.TelriTec.Reports.Core.Runtime
                         }
                         else
                         {
-                            jObj.Add(property.Name, GetProperties(null as JObject, value, depth + 1));
+                            jObj.Add(property.Name, GetProperties(null, value, depth + 1));
                         }
                     }
                     catch (Exception ex)

@@ -6,7 +6,7 @@ using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Runtime;
 using Autodesk.AutoCAD.ApplicationServices.Core;
 using CivilEntities = Autodesk.Civil.DatabaseServices;
-using Civil3DCmds = Autodesk.Civil.ApplicationServices.CivilDocument;
+using Autodesk.Civil.ApplicationServices;
 
 using Nameless.TelriTec.Reports.Core.View.Windows;
 using Nameless.TelriTec.Reports.Core.Controller.Reports;

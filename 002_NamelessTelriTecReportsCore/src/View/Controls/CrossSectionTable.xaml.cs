@@ -22,7 +22,7 @@ namespace Nameless.TelriTec.Reports.Core.View.Controls
         {
             get
             {
-                return this.progress_area.Visibility == System.Windows.Visibility.Visible ? true : false;
+                return this.progress_area.Visibility == System.Windows.Visibility.Visible;
             }
             set
             {
@@ -70,7 +70,7 @@ namespace Nameless.TelriTec.Reports.Core.View.Controls
             if (entry_count > 0)
             {
                 entry_progress++;
-                double progressPercent = (double)entry_progress / (double)entry_count;
+                double progressPercent = (double)entry_progress / entry_count;
                 progressPercent *= 100;
                 this.tag_progress.Text = $"Cargando {progressPercent:N2}% ({entry_progress}/{entry_count})...";
                 if (entry_progress >= entry_count)

@@ -134,7 +134,7 @@ namespace Nameless.TelriTec.Reports.Core.View.Controls
                 (List.Items[_sender.ListIndex] as VFEntry).LeftOrientation = (bool)e.NewValue;
             }
 
-            if ((bool)e.NewValue == true)
+            if ((bool)e.NewValue)
             {
                 _sender.btn_enable_lft.Visibility = Visibility.Hidden;
                 _sender.btn_enable_rgt.Visibility = Visibility.Visible;

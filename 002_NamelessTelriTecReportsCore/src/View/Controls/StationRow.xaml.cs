@@ -109,7 +109,7 @@ namespace Nameless.TelriTec.Reports.Core.View.Controls
 
                 if (double.TryParse(tbox_station.Text, out double station))
                 {
-                    btn_station.Content = ReportUtils.FormatStation(station); ;
+                    btn_station.Content = ReportUtils.FormatStation(station);
                 }
             }
         }
