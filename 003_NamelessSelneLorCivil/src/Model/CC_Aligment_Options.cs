@@ -50,7 +50,7 @@ namespace Nameless.SelneLor.Civil.Model
 				if (ent is AlignmentArc arc)
 				{
 					row.StartStation = StationType.PC;
-					row.EndStationStation = StationType.PT;
+					row.EndStation = StationType.PT;
 					row.Cuerda = arc.Length;
 					row.SubTangent = arc.ExternalTangent;
 					row.PiStation = arc.PIStation;
@@ -58,7 +58,7 @@ namespace Nameless.SelneLor.Civil.Model
 				else
 				{
 					row.StartStation = i > 0 && Axi.Entities.GetEntityByOrder(i - 1) is AlignmentArc ? StationType.PT : StationType.PST;
-					row.EndStationStation = i < count - 1 && Axi.Entities.GetEntityByOrder(i + 1) is AlignmentArc ? StationType.PC : StationType.PST;
+					row.EndStation = i < count - 1 && Axi.Entities.GetEntityByOrder(i + 1) is AlignmentArc ? StationType.PC : StationType.PST;
 				}
 				rows.Add(row);
 			}

@@ -13,7 +13,7 @@ namespace Nameless.SelneLor.Civil.Model
     public class CC_Aligment_Row : BasicRow
     {
         //Extra Data
-        public StationType StartStation, EndStationStation;
+        public StationType StartStation, EndStation;
         public double PiStation, EstStation, PvStation, Station, Cuerda, SubTangent;
 
         /// <summary>
@@ -37,12 +37,11 @@ namespace Nameless.SelneLor.Civil.Model
             X = startPoint.X;
             Y = startPoint.Y;
             NumOfDecimals = numOfDecimals;
-            Parent = axi ;
             Azimut = string.Empty;
             Rumbo = string.Empty;
             Distancia = double.NaN;
-           StartStation =StationType . PST;
-            EndStationStation = StationType.PST;
+            StartStation = StationType.PST;
+            EndStation = StationType.PST;
         }
 
         internal void ExtractFromLineSegment(Point2d p0, Point2d pn)
@@ -74,7 +73,7 @@ namespace Nameless.SelneLor.Civil.Model
             get
             {
                 //Checamos el estado del PV
-                var pvStr = FormatStation(EndStationStation , Station);
+                var pvStr = FormatStation(EndStation , Station);
 
                 // A zero distance gives a row with an empty distance cell and no curve data. A NaN
                 // distance is not equal to 0, so it goes on to the checks below.
@@ -83,7 +82,7 @@ namespace Nameless.SelneLor.Civil.Model
                 	return new string[]
 					           {
 						           FormatStation(StartStation, EstStation),
-						           FormatStation(EndStationStation, PvStation),
+						           FormatStation(EndStation, PvStation),
 						           UseAzimuth ? Azimut : Rumbo,
 						           string.Empty,
 						           pvStr,
@@ -125,7 +124,7 @@ namespace Nameless.SelneLor.Civil.Model
                 return new string[]
                 {                  
                     FormatStation(StartStation, EstStation),
-                    FormatStation(EndStationStation, PvStation),
+                    FormatStation(EndStation, PvStation),
                     UseAzimuth?Azimut: Rumbo,
                     distanceCord_ST,
                     pvStr,

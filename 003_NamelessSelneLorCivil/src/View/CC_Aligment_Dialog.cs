@@ -77,14 +77,14 @@ namespace Nameless.SelneLor.Civil.View
 			CurrentOptions.TextSize = (int)ctrl.FieldCCSize.Value;
 			new EditorUserInteractionVoidWrapper<CC_Aligment_Options>(this, (data) =>
 			{
-				var options = data[0] as CC_Aligment_Options;		
+				var options = data[0];
 
-				Point3d insetionPoint = default;
+				Point3d insertionPoint = default;
 				// If no point is picked, no table is drawn.
-				if (new Picker(Notices.SelPt_InsCC, false).Point(ref insetionPoint))
+				if (new Picker(Notices.SelPt_InsCC, false).Point(ref insertionPoint))
 				{
 					var axiTable = new Table_CC_Aligment(options);
-					axiTable.Draw(insetionPoint);
+					axiTable.Draw(insertionPoint);
 				}
 
 				// The regen runs whether or not a table was drawn.

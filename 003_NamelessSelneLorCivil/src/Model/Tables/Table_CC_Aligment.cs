@@ -5,7 +5,7 @@ using System;
 
 namespace Nameless.SelneLor.Civil.Model.Tables {
     public class Table_CC_Aligment : AutoCADTable {
-        public Table_CC_Aligment(CC_Aligment_Options opt) : base(CreateTableData(opt), (double)opt.TextSize) { }
+        public Table_CC_Aligment(CC_Aligment_Options opt) : base(CreateTableData(opt), opt.TextSize) { }
 
         public override void SetCellRange() {
             base.SetCellRange();
@@ -62,8 +62,8 @@ namespace Nameless.SelneLor.Civil.Model.Tables {
                 string.Empty
             };
 
-            Nameless.SelneLor.Model.Table table1 = new Nameless.SelneLor.Model.Table(CC_Aligment_Res.Title, columns, subColumn);
-            table1.AddRow(new string[] {
+            Nameless.SelneLor.Model.Table table = new Nameless.SelneLor.Model.Table(CC_Aligment_Res.Title, columns, subColumn);
+            table.AddRow(new string[] {
                 CC_Aligment_Res.SubColumn_Est,
                 CC_Aligment_Res.SubColumn_PV,
                 string.Empty,
@@ -75,10 +75,10 @@ namespace Nameless.SelneLor.Civil.Model.Tables {
 
             try {
                 foreach (CC_Aligment_Row row in opt.ProcessAligment()) {
-                    table1.AddRow(row.Data);
+                    table.AddRow(row.Data);
                 }
 
-                table1.AddRow(new string[] {
+                table.AddRow(new string[] {
                     opt.LengthFormatted,
                     string.Empty,
                     string.Empty,
@@ -88,7 +88,7 @@ namespace Nameless.SelneLor.Civil.Model.Tables {
                     string.Empty,
                 });
 
-                return table1;
+                return table;
             }
             catch (Exception ex) {
                 throw new Exception(ex.Message);
