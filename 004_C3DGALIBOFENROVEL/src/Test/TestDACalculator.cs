@@ -57,8 +57,8 @@ namespace C3D_GALIBO_FENROVEL.Test
                 _baseCalculator.Get_DHca(h),
                 _baseCalculator.Get_DHosca(_gaugeOptions.GaugeShapeType, Hcr, h,_gaugeOptions.TrackType, _gaugeOptions.TrackState),C };
 
-                var NuevaJ = _daCalculator.Get_V(parametrosVel);
-                Console.WriteLine($"Hcr= {Hcr} \tVi1= {Math.Round(1000 * NuevaJ[1], 2)}\tVa1= {Math.Round(1000 * NuevaJ[2], 2)}\tVi2*= {Math.Round(1000 * NuevaJ[3], 2)}\tVa2*= {Math.Round(1000 * NuevaJ[4], 2)} \tVi1*= {Math.Round(1000 * NuevaJ[5], 2)}\tVa1*= {Math.Round(1000 * NuevaJ[6], 2)}\tVi2*= {Math.Round(1000 * NuevaJ[7], 2)}\t  Va2*= {Math.Round(1000 * NuevaJ[8], 2)}");
+                var NuevaV = _daCalculator.Get_V(parametrosVel);
+                Console.WriteLine($"Hcr= {Hcr} \tVi1= {Math.Round(1000 * NuevaV[1], 2)}\tVa1= {Math.Round(1000 * NuevaV[2], 2)}\tVi2*= {Math.Round(1000 * NuevaV[3], 2)}\tVa2*= {Math.Round(1000 * NuevaV[4], 2)} \tVi1*= {Math.Round(1000 * NuevaV[5], 2)}\tVa1*= {Math.Round(1000 * NuevaV[6], 2)}\tVi2*= {Math.Round(1000 * NuevaV[7], 2)}\t  Va2*= {Math.Round(1000 * NuevaV[8], 2)}");
             }
         }
     }

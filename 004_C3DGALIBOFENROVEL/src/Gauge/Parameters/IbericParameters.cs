@@ -179,7 +179,7 @@ namespace C3D_GALIBO_FENROVEL.Gauge.Parameters
             new double[] {0.10, 0.08}, //'Via CLC
             new double[] {0.20, 0.15} //'Via PLC
             },
-            new double[][] //'Via de Garbaje
+            new double[][] //'Via de Garaje
             {
             new double[] {0.10, 0.08}, //'Via CLC
             new double[] {0.10, 0.08} //'Via PLC
@@ -201,30 +201,30 @@ namespace C3D_GALIBO_FENROVEL.Gauge.Parameters
 
         public double Get_Aosca(int GaugeShapeType, double h, int TipoVia, int EstadoVia)
         {
-            //Valores Aosci de la Tedtablas C27 BYT
+            //Valores Aosca de la Tedtablas C27 BYT
             //OSCILACIONES
             double D = 0;
-            double[][][] Aosci = new double[][][]
+            double[][][] Aosca = new double[][][]
             {
             new double[][] //'Via general
             {
             new double[] {0.60, 0.45}, //'Via CLC
             new double[] {1.00, 0.75} //'Via PLC
             },
-            new double[][] //'Via de Garbaje
+            new double[][] //'Via de Garaje
             {
             new double[] {0.60, 0.45}, //'Via CLC
             new double[] {0.60, 0.00} //'Via PLC
             }
             };
-            double[] auxArosca = Aosci[TipoVia][EstadoVia];
+            double[] auxAosca = Aosca[TipoVia][EstadoVia];
             if (Get_S0(GaugeShapeType, h) == 0.3)
             {
-                D = auxArosca[1];
+                D = auxAosca[1];
             }
             else
             {
-                D = auxArosca[0];
+                D = auxAosca[0];
             }
 
             return D;

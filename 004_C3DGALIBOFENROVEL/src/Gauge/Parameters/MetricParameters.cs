@@ -24,18 +24,12 @@ namespace C3D_GALIBO_FENROVEL.Gauge.Parameters
         public double Get_S0(int GaugeShapeType, double h)
         {
             //Función S0, Ecuación de la línea roja del perfil de velocidades BYT (Metrico)
-            double result = 0.0;
-            result = 0.4;
-
-            return result;
+            return 0.4;
         }
 
         public double Get_K(int GaugeShapeType, double h)
         {
-            double result = 0.0;
-            result = 1.0;
-
-            return result;
+            return 1.0;
         }
 
         public double Get_Si(int GaugeShapeType, double h, double r)
