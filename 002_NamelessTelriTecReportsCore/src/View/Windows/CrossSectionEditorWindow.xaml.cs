@@ -23,7 +23,7 @@ namespace Nameless.TelriTec.Reports.Core.View.Windows
       InitializeComponent();
     }
 
-    private void MetroWindow_Loaded(object sender, RoutedEventArgs e)
+    private void Window_Loaded(object sender, RoutedEventArgs e)
     {
       Title = Strings.TITLE_CROSS;
       btn_add_distance.ToolTip = Strings.TIP_ADD_DIST;

@@ -83,7 +83,7 @@ namespace Nameless.TelriTec.Reports.Core.View.Windows
       Close();
     }
         
-    private void MetroWindow_Loaded(object sender, RoutedEventArgs e)
+    private void Window_Loaded(object sender, RoutedEventArgs e)
     {
       tableHeader.ReportTitle = "CUBICACIÓN DE TIERRAS";
 

@@ -55,7 +55,7 @@ namespace Nameless.TelriTec.Reports.Core.View.Windows
       Close();
     }
         
-    private void MetroWindow_Loaded(object sender, RoutedEventArgs e)
+    private void Window_Loaded(object sender, RoutedEventArgs e)
     {
       foreach (var item in Entities)
         listOfAlignments.Items.Add(item);

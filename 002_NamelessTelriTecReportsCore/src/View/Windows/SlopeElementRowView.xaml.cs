@@ -48,7 +48,7 @@ namespace Nameless.TelriTec.Reports.Core.View.Windows
             Close();
         }
 
-        private void MetroWindow_Loaded(object sender, RoutedEventArgs e)
+        private void Window_Loaded(object sender, RoutedEventArgs e)
         {
             tableHeader.ReportTitle = "ELEMENTOS DE LA RASANTE";
             foreach (var entity in Entities)
